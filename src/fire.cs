@@ -51,6 +51,7 @@ public class fire : MonoBehaviour
 		theY = posY;//sets the the public variable that denotes the y pos of the fire.
 		GameObject BGSound = null;//sets and object to be a soundManager
 		BGSound = GameObject.FindWithTag("FireSM");//finds the sounManager
+		((FireSM)BGSound.GetComponent(typeof(FireSM))).playFire();//starts the fire sound
 	}//end of start
 	
 	public virtual void Update ()
