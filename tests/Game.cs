@@ -51,6 +51,16 @@ public abstract class Game
     // sends the water to a world point in one second.
     protected static void Aim(Vector3 at) => Mouse(Screen.width / 2 + 100 + 20 * at.x, Screen.height / 2 - 20 * at.y);
 
+    // Loads Main and runs it until the first fire has spawned and started; no other fire spawns after it.
+    protected static fire FirstFire()
+    {
+        Load("Main");
+        while (Fires.Length == 0) Engine.Frame();
+        Manager.spawningrate = 100000;
+        Engine.Frame();
+        return (fire)Fires[0].GetComponent(typeof(fire));
+    }
+
     // Holds the button with the hose on the first fire, frame by frame, while a fire is left.
     protected static void PutOut(int mostFrames)
     {

@@ -100,12 +100,8 @@ public class Jobs : Game
     [Fact]
     public void AFireAnimatesGrowsAndMakesOneCloneNearerTheOrigin()
     {
-        Load("Main");
-        while (Fires.Length == 0) Engine.Frame();
-        Manager.spawningrate = 100000;
-        var first = Fires[0];
-        var spawn = (fire)first.GetComponent(typeof(fire));
-        Engine.Frame();
+        var spawn = FirstFire();
+        var first = spawn.gameObject;
         Assert.Equal(25, first.transform.localScale.x);
         Wait(5);
         Assert.Equal(27, first.transform.localScale.x);
@@ -144,11 +140,7 @@ public class Jobs : Game
     [Fact]
     public void EachDropShrinksAFireUntilItGoesOutWithAPoofAndScores25()
     {
-        Load("Main");
-        while (Fires.Length == 0) Engine.Frame();
-        Manager.spawningrate = 100000;
-        var burning = Fires[0];
-        Engine.Frame();
+        var burning = FirstFire().gameObject;
         var steps = Enumerable.Range(0, 200).TakeWhile(_ => burning).Select(_ =>
         {
             var before = burning.transform.localScale.x;
@@ -277,10 +269,7 @@ public class Jobs : Game
     [Fact]
     public void EachNewFireStartsTheLoopingFireSoundThatEndsWithTheLastFire()
     {
-        Load("Main");
-        while (Fires.Length == 0) Engine.Frame();
-        Manager.spawningrate = 100000;
-        Engine.Frame();
+        FirstFire();
         var sound = GameObject.FindWithTag("FireSM").audio;
         Assert.Equal("fireFX", sound.clip.name);
         Assert.True(sound.isPlaying && sound.loop);

@@ -14,11 +14,7 @@ public class Rules : Game
     [InlineData(-3, 9, -1.667f, 7)]
     public void DuplicateMovesTheLargerCoordinateTwoTowardTheOrigin(float x, float y, float cloneX, float cloneY)
     {
-        Load("Main");
-        while (Fires.Length == 0) Engine.Frame();
-        Manager.spawningrate = 100000;
-        Engine.Frame();
-        var burning = (fire)Fires[0].GetComponent(typeof(fire));
+        var burning = FirstFire();
         burning.theX = x;
         burning.theY = y;
         burning.Duplicate();
