@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float FrameTime = 1 / 60f;
+        internal const float FrameTime = 1 / 60f;
         const float ParticleLife = 3;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static string pending;
