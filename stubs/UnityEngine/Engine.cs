@@ -37,9 +37,9 @@ namespace UnityEngine
                 }
             }
             // Behaviours made during this frame's Update get theirs from the next frame on.
-            foreach (var b in Live<MonoBehaviour>().Where(b => b.started).ToList()) Send(b, "Update");
+            foreach (var b in Live<MonoBehaviour>().Where(b => b.started)) Send(b, "Update");
             Physics();
-            foreach (var b in Live<MonoBehaviour>().Where(b => b.started).ToList()) Send(b, "OnGUI");
+            foreach (var b in Live<MonoBehaviour>().Where(b => b.started)) Send(b, "OnGUI");
             foreach (var source in Live<AudioSource>()) source.Advance(FrameTime);
             frame++;
         }
