@@ -72,7 +72,7 @@ public class bombero : MonoBehaviour
 		{
 			index = 7;
 		}
-		if (theta >= 165  && theta <= 195)
+		if ((theta >= 165  && theta <= 195) || theta <= -165)
 		{
 			index = 6;
 		}
@@ -92,7 +92,7 @@ public class bombero : MonoBehaviour
 		{
 			index = 4;
 		}
-		if (theta >= -175  && theta <= -135)
+		if (theta >= -165  && theta <= -135)
 		{
 			index = 5;
 		}

@@ -238,7 +238,8 @@ public class timer : MonoBehaviour
 		GUI.Label(new Rect((float)(Screen.width / 2 - 557), (float)(Screen.height / 2 - 236), 200f, 75f), empty, style);
 		if (GUI.Button(new Rect((float)(Screen.width / 2 - 449), (float)(Screen.height / 2 + 90), 42f, 40f), btns))
 		{
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
+			if (!((GameManager)gameObject.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
+				((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
 			((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
 			((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = true;
 			((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = true;
@@ -247,7 +248,8 @@ public class timer : MonoBehaviour
 		}
 		if (GUI.Button(new Rect((float)(Screen.width / 2 - 467), (float)(Screen.height / 2 + 246), 90f, 32f), btns))
 		{
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
+			if (!((GameManager)gameObject.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
+				((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
 			((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
 			((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = true;
 			((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = true;
@@ -256,7 +258,8 @@ public class timer : MonoBehaviour
 		}
 		if (GUI.Button(new Rect((float)(Screen.width / 2 - 467), (float)(Screen.height / 2 + 301), 90f, 32f), btns))
 		{
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
+			if (!((GameManager)gameObject.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
+				((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
 			((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
 			((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = true;
 			((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;

@@ -47,6 +47,13 @@ public class Jobs : Game
         Click(879, 588);
         Assert.False(Manager.pause || Manager.credits);
         Assert.Equal(2, Manager.totalpausedtime);
+
+        Click(255, 380); // paused first, credits opened from the side keep the pause's start
+        Wait(120);
+        Click(261, 646);
+        Wait(120);
+        Click(879, 588);
+        Assert.Equal(6, Manager.totalpausedtime);
     }
 
     [Fact]

@@ -33,7 +33,7 @@ public class Rules : Game
     [InlineData(164, 7)]
     [InlineData(179, 6)]
     [InlineData(-134, 4)]
-    [InlineData(-174, 5)]
+    [InlineData(-166, 6)]
     public void TheFiremansFacingBandsMeetAtTheirEdges(double degrees, int index)
     {
         Load("Main");
