@@ -69,22 +69,22 @@ public class MusicManager : MonoBehaviour
 	{//sets the pitch that this music should be playing
 		// Pitch on an AudioSource also changes playback speed, so 1.1, 1.2 and 1.3 play 10, 20 and
 		// 30 percent faster.
-		audio.pitch = (float)1.1;//pitch 7
+		audio.pitch = 1.1f;//pitch 7
 	}//end of pitch7
 	
 	public virtual void pitch8 ()
 	{
-		audio.pitch = (float)1.2;//pitch 8
+		audio.pitch = 1.2f;//pitch 8
 	}//end of pitch8
 	
 	public virtual void pitch9 ()
 	{
-		audio.pitch = (float)1.3;//pitch 9
+		audio.pitch = 1.3f;//pitch 9
 	}//end of pitch9
 	
 	public virtual void pitchNormal ()
 	{
-		audio.pitch = (float)1;//pitch just normal
+		audio.pitch = 1;//pitch just normal
 	}//end of pitchNormal
 	
 

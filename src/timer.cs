@@ -51,7 +51,7 @@ public class timer : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if ((bool)gSkin)
+		if (gSkin)
 		{
 			GUI.skin = gSkin;
 		}
@@ -69,7 +69,7 @@ public class timer : MonoBehaviour
 		{
 			renderer.material.mainTexture = panel[0];
 			RenderSettings.ambientLight = Color.white;
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - 449), (float)(Screen.height / 2 - 24), 42f, 40f), btns))
+			if (GUI.Button(new Rect(Screen.width / 2 - 449, Screen.height / 2 - 24, 42f, 40f), btns))
 			{
 				((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
 				((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = true;
@@ -87,12 +87,12 @@ public class timer : MonoBehaviour
 				((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
 				((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;
 				((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
-				GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 258), (float)(Screen.height / 2 - 258), 516f, (float)516), panelGameOver);
+				GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), panelGameOver);
 				
 				// Restart from game over resets score, spawn rate, timers and paused time to their
 				// starting values before reloading, since the GameManager values are expected to
 				// outlive the scene load.
-				if (GUI.Button(new Rect((float)(Screen.width / 2 - 45), (float)(Screen.height / 2 + 96), 85f, 85f), btns))
+				if (GUI.Button(new Rect(Screen.width / 2 - 45, Screen.height / 2 + 96, 85f, 85f), btns))
 				{
 					((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = false;
 					((GameManager)gameObject.GetComponent(typeof(GameManager))).score = 0;
@@ -105,7 +105,7 @@ public class timer : MonoBehaviour
 					Application.LoadLevel("Main");
 				}
 			}
-			else if (GUI.Button(new Rect((float)(Screen.width / 2 - 449), (float)(Screen.height / 2 - 24), 42f, 40f), btns))
+			else if (GUI.Button(new Rect(Screen.width / 2 - 449, Screen.height / 2 - 24, 42f, 40f), btns))
 			{
 				((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
 				((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
@@ -119,8 +119,8 @@ public class timer : MonoBehaviour
 			// other flags to keep just one visible.
 			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).credits)
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 258), (float)(Screen.height / 2 - 256), 516f, (float)516), credits);
-				if (GUI.Button(new Rect((float)(Screen.width / 2 + 174), (float)(Screen.height / 2 + 182), 45f, 45f), btns))
+				GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 256, 516f, 516f), credits);
+				if (GUI.Button(new Rect(Screen.width / 2 + 174, Screen.height / 2 + 182, 45f, 45f), btns))
 				{
 					((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
 					((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;
@@ -130,13 +130,13 @@ public class timer : MonoBehaviour
 			}
 			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).restart)
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 258), (float)(Screen.height / 2 - 258), 516f, (float)516), panelPlain);
-				GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 136), (float)(Screen.height / 2 - 70), 36f, 36f), question, ScaleMode.ScaleToFit, true);
-				GUI.Label(new Rect((float)(Screen.width / 2 - 142), (float)(Screen.height / 2 - 113), 300f, 125f), "Desea Reiniciar", style1);
-				GUI.Label(new Rect((float)(Screen.width / 2 - 142), (float)(Screen.height / 2 - 83), 300f, 125f), "el Juego?", style1);
+				GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), panelPlain);
+				GUI.DrawTexture(new Rect(Screen.width / 2 - 136, Screen.height / 2 - 70, 36f, 36f), question, ScaleMode.ScaleToFit, true);
+				GUI.Label(new Rect(Screen.width / 2 - 142, Screen.height / 2 - 113, 300f, 125f), "Desea Reiniciar", style1);
+				GUI.Label(new Rect(Screen.width / 2 - 142, Screen.height / 2 - 83, 300f, 125f), "el Juego?", style1);
 				// Confirming restart resets the same fields as the game-over restart; the two
 				// resets must stay matched or a restarted run keeps stale state.
-				if (GUI.Button(new Rect((float)(Screen.width / 2 - 58), (float)(Screen.height / 2 + 7), 42f, 40f), "Si"))
+				if (GUI.Button(new Rect(Screen.width / 2 - 58, Screen.height / 2 + 7, 42f, 40f), "Si"))
 				{
 					((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
 					((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
@@ -149,7 +149,7 @@ public class timer : MonoBehaviour
 					((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime = 0;
 					Application.LoadLevel("Main");
 				}
-				if (GUI.Button(new Rect((float)(Screen.width / 2 + 7), (float)(Screen.height / 2 + 7), 52f, 40f), "No"))
+				if (GUI.Button(new Rect(Screen.width / 2 + 7, Screen.height / 2 + 7, 52f, 40f), "No"))
 				{
 					((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
 					((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = false;
@@ -162,7 +162,7 @@ public class timer : MonoBehaviour
 				((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;
 				// Stored volumes of 0 read as missing and fall back to 1, so a volume saved at
 				// exactly 0 comes back as full volume.
-				GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 258), (float)(Screen.height / 2 - 258), 516f, (float)516), panelPlainClose);
+				GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), panelPlainClose);
 				GameObject gameObject2 = null;
 				if (PlayerPrefs.GetFloat("MusicVolume") != 0f)
 				{
@@ -180,11 +180,11 @@ public class timer : MonoBehaviour
 				{
 					hSliderValue = 1f;
 				}
-				GUI.Label(new Rect((float)(Screen.width / 2 - 143), (float)(Screen.height / 2 - 137), 200f, 100f), "Sonido", style);
+				GUI.Label(new Rect(Screen.width / 2 - 143, Screen.height / 2 - 137, 200f, 100f), "Sonido", style);
 				GUI.backgroundColor = Color.green;
 				// The slider runs from -0.1 to 1, so a value below zero can be stored and passed
 				// on as a volume.
-				hSliderValue = GUI.HorizontalSlider(new Rect((float)(Screen.width / 2 - 88), (float)(Screen.height / 2 - 70), 180f, 40f), hSliderValue, -0.1f, 1f);
+				hSliderValue = GUI.HorizontalSlider(new Rect(Screen.width / 2 - 88, Screen.height / 2 - 70, 180f, 40f), hSliderValue, -0.1f, 1f);
 				// Sound volume is only written, and the bell only played, when the slider differs
 				// from the saved value, so the bell gives feedback while dragging without ringing
 				// every frame.
@@ -195,17 +195,17 @@ public class timer : MonoBehaviour
 					((SoundManager)gameObject2.GetComponent(typeof(SoundManager))).playBell();
 					PlayerPrefs.SetFloat("SoundVolume", hSliderValue);
 				}
-				GUI.Label(new Rect((float)(Screen.width / 2 - 212), (float)(Screen.height / 2 - 66), 200f, 100f), ",", style);
-				GUI.Label(new Rect((float)(Screen.width / 2 - 143), (float)(Screen.height / 2 - 37), 200f, 100f), "Musica", style);
+				GUI.Label(new Rect(Screen.width / 2 - 212, Screen.height / 2 - 66, 200f, 100f), ",", style);
+				GUI.Label(new Rect(Screen.width / 2 - 143, Screen.height / 2 - 37, 200f, 100f), "Musica", style);
 				GUI.backgroundColor = Color.green;
-				hSliderValue1 = GUI.HorizontalSlider(new Rect((float)(Screen.width / 2 - 88), (float)(Screen.height / 2 + 30), 180f, 40f), hSliderValue1, -0.1f, 1f);
+				hSliderValue1 = GUI.HorizontalSlider(new Rect(Screen.width / 2 - 88, Screen.height / 2 + 30, 180f, 40f), hSliderValue1, -0.1f, 1f);
 				// Music volume is written to PlayerPrefs and to the music source on every GUI pass
 				// while options are open, with no change check.
 				PlayerPrefs.SetFloat("MusicVolume", hSliderValue1);
 				gameObject2 = GameObject.FindWithTag("MusicManager");
 				gameObject2.audio.volume = hSliderValue1;
 				PlayerPrefs.SetFloat("MusicVolume", hSliderValue1);
-				if (GUI.Button(new Rect((float)(Screen.width / 2 + 170), (float)(Screen.height / 2 + 180), 45f, 45f), btns))
+				if (GUI.Button(new Rect(Screen.width / 2 + 170, Screen.height / 2 + 180, 45f, 45f), btns))
 				{
 					((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
 					((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
@@ -215,11 +215,11 @@ public class timer : MonoBehaviour
 			}
 			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).finished)
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 258), (float)(Screen.height / 2 - 258), 516f, (float)516), panelContinue);
+				GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), panelContinue);
 				// Continuing after a level makes spawning 5 lower each time, e.g. 100 then 95 then
 				// 90, with no lower bound here; timer2 restarts but the score and timer carry
 				// over.
-				if (GUI.Button(new Rect((float)(Screen.width / 2 - 45), (float)(Screen.height / 2 + 96), 85f, 85f), btns))
+				if (GUI.Button(new Rect(Screen.width / 2 - 45, Screen.height / 2 + 96, 85f, 85f), btns))
 				{
 					((GameManager)gameObject.GetComponent(typeof(GameManager))).finished = false;
 					((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
@@ -235,8 +235,8 @@ public class timer : MonoBehaviour
 		// the game is paused.
 		string empty = string.Empty;
 		empty = ((GameManager)gameObject.GetComponent(typeof(GameManager))).score.ToString();
-		GUI.Label(new Rect((float)(Screen.width / 2 - 557), (float)(Screen.height / 2 - 236), 200f, 75f), empty, style);
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 449), (float)(Screen.height / 2 + 90), 42f, 40f), btns))
+		GUI.Label(new Rect(Screen.width / 2 - 557, Screen.height / 2 - 236, 200f, 75f), empty, style);
+		if (GUI.Button(new Rect(Screen.width / 2 - 449, Screen.height / 2 + 90, 42f, 40f), btns))
 		{
 			if (!((GameManager)gameObject.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
 				((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
@@ -246,7 +246,7 @@ public class timer : MonoBehaviour
 			((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;
 			((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 467), (float)(Screen.height / 2 + 246), 90f, 32f), btns))
+		if (GUI.Button(new Rect(Screen.width / 2 - 467, Screen.height / 2 + 246, 90f, 32f), btns))
 		{
 			if (!((GameManager)gameObject.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
 				((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
@@ -256,7 +256,7 @@ public class timer : MonoBehaviour
 			((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
 			((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 467), (float)(Screen.height / 2 + 301), 90f, 32f), btns))
+		if (GUI.Button(new Rect(Screen.width / 2 - 467, Screen.height / 2 + 301, 90f, 32f), btns))
 		{
 			if (!((GameManager)gameObject.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
 				((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;

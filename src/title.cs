@@ -45,7 +45,7 @@ public class title : MonoBehaviour
 	{
 		GameObject gameObject = null;
 		gameObject = GameObject.FindWithTag("SoundManager");
-		if ((bool)gSkin)
+		if (gSkin)
 		{
 			GUI.skin = gSkin;
 		}
@@ -53,20 +53,20 @@ public class title : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI: GUI Skin object missing!");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 77), (float)(Screen.height / 2 + 266), 140f, 100f), btns))
+		if (GUI.Button(new Rect(Screen.width / 2 - 77, Screen.height / 2 + 266, 140f, 100f), btns))
 		{
 			((SoundManager)gameObject.GetComponent(typeof(SoundManager))).playBell();
 			// Loads the game scene directly; the GameManager state is not reset here, so it starts
 			// from whatever values it already holds.
 			Application.LoadLevel("Main");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 + 313), (float)(Screen.height / 2 + 298), 100f, 50f), btns))
+		if (GUI.Button(new Rect(Screen.width / 2 + 313, Screen.height / 2 + 298, 100f, 50f), btns))
 		{
 			((SoundManager)gameObject.GetComponent(typeof(SoundManager))).playBell();
 			((GameManager)go.GetComponent(typeof(GameManager))).credits = true;
 			((GameManager)go.GetComponent(typeof(GameManager))).opciones = false;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 427), (float)(Screen.height / 2 + 291), 100f, 50f), btns))
+		if (GUI.Button(new Rect(Screen.width / 2 - 427, Screen.height / 2 + 291, 100f, 50f), btns))
 		{
 			((SoundManager)gameObject.GetComponent(typeof(SoundManager))).playBell();
 			((GameManager)go.GetComponent(typeof(GameManager))).opciones = true;
@@ -77,8 +77,8 @@ public class title : MonoBehaviour
 		if (((GameManager)go.GetComponent(typeof(GameManager))).credits)
 		{
 			((GameManager)go.GetComponent(typeof(GameManager))).opciones = false;
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 258), (float)(Screen.height / 2 - 258), 516f, (float)516), credits);
-			if (GUI.Button(new Rect((float)(Screen.width / 2 + 170), (float)(Screen.height / 2 + 180), 45f, 45f), btns))
+			GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), credits);
+			if (GUI.Button(new Rect(Screen.width / 2 + 170, Screen.height / 2 + 180, 45f, 45f), btns))
 			{
 				((SoundManager)gameObject.GetComponent(typeof(SoundManager))).playBell();
 				((GameManager)go.GetComponent(typeof(GameManager))).credits = false;
@@ -87,7 +87,7 @@ public class title : MonoBehaviour
 		if (((GameManager)go.GetComponent(typeof(GameManager))).opciones)
 		{
 			((GameManager)go.GetComponent(typeof(GameManager))).credits = false;
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 258), (float)(Screen.height / 2 - 258), 516f, (float)516), panelPlain);
+			GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), panelPlain);
 			GameObject gameObject2 = null;
 			// As in the in-game options, a saved 0 is treated as unset and shown as full volume,
 			// and the slider still allows values down to -0.1.
@@ -107,9 +107,9 @@ public class title : MonoBehaviour
 			{
 				hSliderValue = 1f;
 			}
-			GUI.Label(new Rect((float)(Screen.width / 2 - 143), (float)(Screen.height / 2 - 137), 200f, 100f), "Sonido", style3);
+			GUI.Label(new Rect(Screen.width / 2 - 143, Screen.height / 2 - 137, 200f, 100f), "Sonido", style3);
 			GUI.backgroundColor = Color.green;
-			hSliderValue = GUI.HorizontalSlider(new Rect((float)(Screen.width / 2 - 88), (float)(Screen.height / 2 - 70), 180f, 40f), hSliderValue, -0.1f, 1f);
+			hSliderValue = GUI.HorizontalSlider(new Rect(Screen.width / 2 - 88, Screen.height / 2 - 70, 180f, 40f), hSliderValue, -0.1f, 1f);
 			if (hSliderValue != PlayerPrefs.GetFloat("SoundVolume"))
 			{
 				gameObject2 = GameObject.FindWithTag("SoundManager");
@@ -117,17 +117,17 @@ public class title : MonoBehaviour
 				((SoundManager)gameObject2.GetComponent(typeof(SoundManager))).playBell();
 				PlayerPrefs.SetFloat("SoundVolume", hSliderValue);
 			}
-			GUI.Label(new Rect((float)(Screen.width / 2 - 212), (float)(Screen.height / 2 - 66), 200f, 100f), ",", style3);
-			GUI.Label(new Rect((float)(Screen.width / 2 - 143), (float)(Screen.height / 2 - 37), 200f, 100f), "Musica", style3);
+			GUI.Label(new Rect(Screen.width / 2 - 212, Screen.height / 2 - 66, 200f, 100f), ",", style3);
+			GUI.Label(new Rect(Screen.width / 2 - 143, Screen.height / 2 - 37, 200f, 100f), "Musica", style3);
 			GUI.backgroundColor = Color.green;
-			hSliderValue1 = GUI.HorizontalSlider(new Rect((float)(Screen.width / 2 - 88), (float)(Screen.height / 2 + 30), 180f, 40f), hSliderValue1, -0.1f, 1f);
+			hSliderValue1 = GUI.HorizontalSlider(new Rect(Screen.width / 2 - 88, Screen.height / 2 + 30, 180f, 40f), hSliderValue1, -0.1f, 1f);
 			// Music volume is saved and applied on every GUI pass while this panel is open; sound
 			// volume only when it changes.
 			PlayerPrefs.SetFloat("MusicVolume", hSliderValue1);
 			gameObject2 = GameObject.FindWithTag("MusicManager");
 			gameObject2.audio.volume = hSliderValue1;
 			PlayerPrefs.SetFloat("MusicVolume", hSliderValue1);
-			if (GUI.Button(new Rect((float)(Screen.width / 2 + 170), (float)(Screen.height / 2 + 180), 45f, 45f), btns))
+			if (GUI.Button(new Rect(Screen.width / 2 + 170, Screen.height / 2 + 180, 45f, 45f), btns))
 			{
 				((SoundManager)gameObject.GetComponent(typeof(SoundManager))).playBell();
 				((GameManager)go.GetComponent(typeof(GameManager))).opciones = false;
