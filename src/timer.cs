@@ -59,21 +59,20 @@ public class timer : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI: GUI Skin object missing!");
 		}
-		GameObject gameObject = null;
 		// The GameManager is looked up by tag on every GUI event, so the scene must always contain
 		// an object tagged GameManager or every access below throws.
-		gameObject = GameObject.FindWithTag("GameManager");
+		GameObject gm = GameObject.FindWithTag("GameManager");
 		// While not paused only the pause button is live; any other button sets pause, so the
 		// overlay branch below is reached on the next GUI pass.
-		if (!((GameManager)gameObject.GetComponent(typeof(GameManager))).pause)
+		if (!((GameManager)gm.GetComponent(typeof(GameManager))).pause)
 		{
 			renderer.material.mainTexture = panel[0];
 			RenderSettings.ambientLight = Color.white;
 			if (GUI.Button(new Rect(Screen.width / 2 - 449, Screen.height / 2 - 24, 42f, 40f), btns))
 			{
 				((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = true;
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
+				((GameManager)gm.GetComponent(typeof(GameManager))).pause = true;
+				((GameManager)gm.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
 			}
 		}
 		else
@@ -82,11 +81,11 @@ public class timer : MonoBehaviour
 			RenderSettings.ambientLight = Color.gray;
 			// Game over takes priority: it clears the other overlay flags every pass, so restart,
 			// credits and options cannot stay open on top of it.
-			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).gameover)
+			if (((GameManager)gm.GetComponent(typeof(GameManager))).gameover)
 			{
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
+				((GameManager)gm.GetComponent(typeof(GameManager))).restart = false;
+				((GameManager)gm.GetComponent(typeof(GameManager))).credits = false;
+				((GameManager)gm.GetComponent(typeof(GameManager))).opciones = false;
 				GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), panelGameOver);
 				
 				// Restart from game over resets score, spawn rate, timers and paused time to their
@@ -94,41 +93,41 @@ public class timer : MonoBehaviour
 				// outlive the scene load.
 				if (GUI.Button(new Rect(Screen.width / 2 - 45, Screen.height / 2 + 96, 85f, 85f), btns))
 				{
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).score = 0;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).spawningrate = 100;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).timer = 0;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).timer2 = 0;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime = 0;
+					((GameManager)gm.GetComponent(typeof(GameManager))).pause = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).score = 0;
+					((GameManager)gm.GetComponent(typeof(GameManager))).spawningrate = 100;
+					((GameManager)gm.GetComponent(typeof(GameManager))).restart = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).opciones = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).timer = 0;
+					((GameManager)gm.GetComponent(typeof(GameManager))).timer2 = 0;
+					((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime = 0;
 					Application.LoadLevel("Main");
 				}
 			}
 			else if (GUI.Button(new Rect(Screen.width / 2 - 449, Screen.height / 2 - 24, 42f, 40f), btns))
 			{
 				((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = false;
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).finished = false;
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime = (int)(((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime + (Time.time - ((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime));
+				((GameManager)gm.GetComponent(typeof(GameManager))).restart = false;
+				((GameManager)gm.GetComponent(typeof(GameManager))).credits = false;
+				((GameManager)gm.GetComponent(typeof(GameManager))).pause = false;
+				((GameManager)gm.GetComponent(typeof(GameManager))).opciones = false;
+				((GameManager)gm.GetComponent(typeof(GameManager))).finished = false;
+				((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime = (int)(((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime + (Time.time - ((GameManager)gm.GetComponent(typeof(GameManager))).pausedtime));
 			}
 			// These overlays are tested independently, not as else-if, so each opener clears the
 			// other flags to keep just one visible.
-			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).credits)
+			if (((GameManager)gm.GetComponent(typeof(GameManager))).credits)
 			{
 				GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 256, 516f, 516f), credits);
 				if (GUI.Button(new Rect(Screen.width / 2 + 174, Screen.height / 2 + 182, 45f, 45f), btns))
 				{
 					((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime = (int)(((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime + (Time.time - ((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime));
+					((GameManager)gm.GetComponent(typeof(GameManager))).credits = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).pause = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime = (int)(((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime + (Time.time - ((GameManager)gm.GetComponent(typeof(GameManager))).pausedtime));
 				}
 			}
-			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).restart)
+			if (((GameManager)gm.GetComponent(typeof(GameManager))).restart)
 			{
 				GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), panelPlain);
 				GUI.DrawTexture(new Rect(Screen.width / 2 - 136, Screen.height / 2 - 70, 36f, 36f), question, ScaleMode.ScaleToFit, true);
@@ -139,31 +138,31 @@ public class timer : MonoBehaviour
 				if (GUI.Button(new Rect(Screen.width / 2 - 58, Screen.height / 2 + 7, 42f, 40f), "Si"))
 				{
 					((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).spawningrate = 100;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).score = 0;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).timer = 0;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).timer2 = 0;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime = 0;
+					((GameManager)gm.GetComponent(typeof(GameManager))).restart = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).pause = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).spawningrate = 100;
+					((GameManager)gm.GetComponent(typeof(GameManager))).score = 0;
+					((GameManager)gm.GetComponent(typeof(GameManager))).timer = 0;
+					((GameManager)gm.GetComponent(typeof(GameManager))).timer2 = 0;
+					((GameManager)gm.GetComponent(typeof(GameManager))).opciones = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime = 0;
 					Application.LoadLevel("Main");
 				}
 				if (GUI.Button(new Rect(Screen.width / 2 + 7, Screen.height / 2 + 7, 52f, 40f), "No"))
 				{
 					((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime = (int)(((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime + (Time.time - ((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime));
+					((GameManager)gm.GetComponent(typeof(GameManager))).pause = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).restart = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime = (int)(((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime + (Time.time - ((GameManager)gm.GetComponent(typeof(GameManager))).pausedtime));
 				}
 			}
-			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones)
+			if (((GameManager)gm.GetComponent(typeof(GameManager))).opciones)
 			{
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;
+				((GameManager)gm.GetComponent(typeof(GameManager))).credits = false;
 				// Stored volumes of 0 read as missing and fall back to 1, so a volume saved at
 				// exactly 0 comes back as full volume.
 				GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), panelPlainClose);
-				GameObject gameObject2 = null;
+				GameObject audioManager;
 				if (PlayerPrefs.GetFloat("MusicVolume") != 0f)
 				{
 					hSliderValue1 = PlayerPrefs.GetFloat("MusicVolume");
@@ -190,9 +189,9 @@ public class timer : MonoBehaviour
 				// every frame.
 				if (hSliderValue != PlayerPrefs.GetFloat("SoundVolume"))
 				{
-					gameObject2 = GameObject.FindWithTag("SoundManager");
-					gameObject2.audio.volume = hSliderValue;
-					((SoundManager)gameObject2.GetComponent(typeof(SoundManager))).playBell();
+					audioManager = GameObject.FindWithTag("SoundManager");
+					audioManager.audio.volume = hSliderValue;
+					((SoundManager)audioManager.GetComponent(typeof(SoundManager))).playBell();
 					PlayerPrefs.SetFloat("SoundVolume", hSliderValue);
 				}
 				GUI.Label(new Rect(Screen.width / 2 - 212, Screen.height / 2 - 66, 200f, 100f), ",", style);
@@ -202,18 +201,18 @@ public class timer : MonoBehaviour
 				// Music volume is written to PlayerPrefs and to the music source on every GUI pass
 				// while options are open, with no change check.
 				PlayerPrefs.SetFloat("MusicVolume", hSliderValue1);
-				gameObject2 = GameObject.FindWithTag("MusicManager");
-				gameObject2.audio.volume = hSliderValue1;
+				audioManager = GameObject.FindWithTag("MusicManager");
+				audioManager.audio.volume = hSliderValue1;
 				PlayerPrefs.SetFloat("MusicVolume", hSliderValue1);
 				if (GUI.Button(new Rect(Screen.width / 2 + 170, Screen.height / 2 + 180, 45f, 45f), btns))
 				{
 					((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime = (int)(((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime + (Time.time - ((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime));
+					((GameManager)gm.GetComponent(typeof(GameManager))).opciones = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).pause = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime = (int)(((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime + (Time.time - ((GameManager)gm.GetComponent(typeof(GameManager))).pausedtime));
 				}
 			}
-			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).finished)
+			if (((GameManager)gm.GetComponent(typeof(GameManager))).finished)
 			{
 				GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), panelContinue);
 				// Continuing after a level makes spawning 5 lower each time, e.g. 100 then 95 then
@@ -221,50 +220,49 @@ public class timer : MonoBehaviour
 				// over.
 				if (GUI.Button(new Rect(Screen.width / 2 - 45, Screen.height / 2 + 96, 85f, 85f), btns))
 				{
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).finished = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).finished = false;
 					((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).spawningrate = ((GameManager)gameObject.GetComponent(typeof(GameManager))).spawningrate - 5;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).timer2 = 0;
-					((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime = (int)(((GameManager)gameObject.GetComponent(typeof(GameManager))).totalpausedtime + (Time.time - ((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime));
+					((GameManager)gm.GetComponent(typeof(GameManager))).pause = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).spawningrate = ((GameManager)gm.GetComponent(typeof(GameManager))).spawningrate - 5;
+					((GameManager)gm.GetComponent(typeof(GameManager))).opciones = false;
+					((GameManager)gm.GetComponent(typeof(GameManager))).timer2 = 0;
+					((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime = (int)(((GameManager)gm.GetComponent(typeof(GameManager))).totalpausedtime + (Time.time - ((GameManager)gm.GetComponent(typeof(GameManager))).pausedtime));
 				}
 			}
 		}
 		// The score label and the restart, credits and options buttons are drawn whether or not
 		// the game is paused.
-		string empty = string.Empty;
-		empty = ((GameManager)gameObject.GetComponent(typeof(GameManager))).score.ToString();
-		GUI.Label(new Rect(Screen.width / 2 - 557, Screen.height / 2 - 236, 200f, 75f), empty, style);
+		string scoreText = ((GameManager)gm.GetComponent(typeof(GameManager))).score.ToString();
+		GUI.Label(new Rect(Screen.width / 2 - 557, Screen.height / 2 - 236, 200f, 75f), scoreText, style);
 		if (GUI.Button(new Rect(Screen.width / 2 - 449, Screen.height / 2 + 90, 42f, 40f), btns))
 		{
-			if (!((GameManager)gameObject.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
+			if (!((GameManager)gm.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
+				((GameManager)gm.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
 			((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = true;
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = true;
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
+			((GameManager)gm.GetComponent(typeof(GameManager))).pause = true;
+			((GameManager)gm.GetComponent(typeof(GameManager))).restart = true;
+			((GameManager)gm.GetComponent(typeof(GameManager))).credits = false;
+			((GameManager)gm.GetComponent(typeof(GameManager))).opciones = false;
 		}
 		if (GUI.Button(new Rect(Screen.width / 2 - 467, Screen.height / 2 + 246, 90f, 32f), btns))
 		{
-			if (!((GameManager)gameObject.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
+			if (!((GameManager)gm.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
+				((GameManager)gm.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
 			((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = true;
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = true;
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = false;
+			((GameManager)gm.GetComponent(typeof(GameManager))).pause = true;
+			((GameManager)gm.GetComponent(typeof(GameManager))).credits = true;
+			((GameManager)gm.GetComponent(typeof(GameManager))).restart = false;
+			((GameManager)gm.GetComponent(typeof(GameManager))).opciones = false;
 		}
 		if (GUI.Button(new Rect(Screen.width / 2 - 467, Screen.height / 2 + 301, 90f, 32f), btns))
 		{
-			if (!((GameManager)gameObject.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
-				((GameManager)gameObject.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
+			if (!((GameManager)gm.GetComponent(typeof(GameManager))).pause)//keeps the start of a pause already running
+				((GameManager)gm.GetComponent(typeof(GameManager))).pausedtime = (int)Time.time;
 			((SoundManager)sm.GetComponent(typeof(SoundManager))).playBell();
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).pause = true;
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).credits = false;
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).opciones = true;
-			((GameManager)gameObject.GetComponent(typeof(GameManager))).restart = false;
+			((GameManager)gm.GetComponent(typeof(GameManager))).pause = true;
+			((GameManager)gm.GetComponent(typeof(GameManager))).credits = false;
+			((GameManager)gm.GetComponent(typeof(GameManager))).opciones = true;
+			((GameManager)gm.GetComponent(typeof(GameManager))).restart = false;
 		}
 	}
 

@@ -34,17 +34,15 @@ public class title : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		GameObject gameObject = null;
-		gameObject = GameObject.FindWithTag("MusicManager");
+		GameObject musicManager = GameObject.FindWithTag("MusicManager");
 		sm = GameObject.FindWithTag("SoundManager");
 		go = GameObject.FindWithTag("GameManager");
-		((MusicManager)gameObject.GetComponent(typeof(MusicManager))).playTitleMusic();
+		((MusicManager)musicManager.GetComponent(typeof(MusicManager))).playTitleMusic();
 	}
 
 	public virtual void OnGUI()
 	{
-		GameObject gameObject = null;
-		gameObject = GameObject.FindWithTag("SoundManager");
+		GameObject soundManager = GameObject.FindWithTag("SoundManager");
 		if (gSkin)
 		{
 			GUI.skin = gSkin;
@@ -55,20 +53,20 @@ public class title : MonoBehaviour
 		}
 		if (GUI.Button(new Rect(Screen.width / 2 - 77, Screen.height / 2 + 266, 140f, 100f), btns))
 		{
-			((SoundManager)gameObject.GetComponent(typeof(SoundManager))).playBell();
+			((SoundManager)soundManager.GetComponent(typeof(SoundManager))).playBell();
 			// Loads the game scene directly; the GameManager state is not reset here, so it starts
 			// from whatever values it already holds.
 			Application.LoadLevel("Main");
 		}
 		if (GUI.Button(new Rect(Screen.width / 2 + 313, Screen.height / 2 + 298, 100f, 50f), btns))
 		{
-			((SoundManager)gameObject.GetComponent(typeof(SoundManager))).playBell();
+			((SoundManager)soundManager.GetComponent(typeof(SoundManager))).playBell();
 			((GameManager)go.GetComponent(typeof(GameManager))).credits = true;
 			((GameManager)go.GetComponent(typeof(GameManager))).opciones = false;
 		}
 		if (GUI.Button(new Rect(Screen.width / 2 - 427, Screen.height / 2 + 291, 100f, 50f), btns))
 		{
-			((SoundManager)gameObject.GetComponent(typeof(SoundManager))).playBell();
+			((SoundManager)soundManager.GetComponent(typeof(SoundManager))).playBell();
 			((GameManager)go.GetComponent(typeof(GameManager))).opciones = true;
 			((GameManager)go.GetComponent(typeof(GameManager))).credits = false;
 		}
@@ -80,7 +78,7 @@ public class title : MonoBehaviour
 			GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), credits);
 			if (GUI.Button(new Rect(Screen.width / 2 + 170, Screen.height / 2 + 180, 45f, 45f), btns))
 			{
-				((SoundManager)gameObject.GetComponent(typeof(SoundManager))).playBell();
+				((SoundManager)soundManager.GetComponent(typeof(SoundManager))).playBell();
 				((GameManager)go.GetComponent(typeof(GameManager))).credits = false;
 			}
 		}
@@ -88,7 +86,7 @@ public class title : MonoBehaviour
 		{
 			((GameManager)go.GetComponent(typeof(GameManager))).credits = false;
 			GUI.DrawTexture(new Rect(Screen.width / 2 - 258, Screen.height / 2 - 258, 516f, 516f), panelPlain);
-			GameObject gameObject2 = null;
+			GameObject audioManager;
 			// As in the in-game options, a saved 0 is treated as unset and shown as full volume,
 			// and the slider still allows values down to -0.1.
 			if (PlayerPrefs.GetFloat("MusicVolume") != 0f)
@@ -112,9 +110,9 @@ public class title : MonoBehaviour
 			hSliderValue = GUI.HorizontalSlider(new Rect(Screen.width / 2 - 88, Screen.height / 2 - 70, 180f, 40f), hSliderValue, -0.1f, 1f);
 			if (hSliderValue != PlayerPrefs.GetFloat("SoundVolume"))
 			{
-				gameObject2 = GameObject.FindWithTag("SoundManager");
-				gameObject2.audio.volume = hSliderValue;
-				((SoundManager)gameObject2.GetComponent(typeof(SoundManager))).playBell();
+				audioManager = GameObject.FindWithTag("SoundManager");
+				audioManager.audio.volume = hSliderValue;
+				((SoundManager)audioManager.GetComponent(typeof(SoundManager))).playBell();
 				PlayerPrefs.SetFloat("SoundVolume", hSliderValue);
 			}
 			GUI.Label(new Rect(Screen.width / 2 - 212, Screen.height / 2 - 66, 200f, 100f), ",", style3);
@@ -124,12 +122,12 @@ public class title : MonoBehaviour
 			// Music volume is saved and applied on every GUI pass while this panel is open; sound
 			// volume only when it changes.
 			PlayerPrefs.SetFloat("MusicVolume", hSliderValue1);
-			gameObject2 = GameObject.FindWithTag("MusicManager");
-			gameObject2.audio.volume = hSliderValue1;
+			audioManager = GameObject.FindWithTag("MusicManager");
+			audioManager.audio.volume = hSliderValue1;
 			PlayerPrefs.SetFloat("MusicVolume", hSliderValue1);
 			if (GUI.Button(new Rect(Screen.width / 2 + 170, Screen.height / 2 + 180, 45f, 45f), btns))
 			{
-				((SoundManager)gameObject.GetComponent(typeof(SoundManager))).playBell();
+				((SoundManager)soundManager.GetComponent(typeof(SoundManager))).playBell();
 				((GameManager)go.GetComponent(typeof(GameManager))).opciones = false;
 			}
 		}
