@@ -67,8 +67,7 @@ public class fire : MonoBehaviour
 				SoundM = GameObject.FindWithTag("SoundManager");//the sound manager
 				((SoundManager)SoundM.GetComponent(typeof(SoundManager))).playPoof();//plays the poof sound since the fire is put out
 				//instantiate the poof emitter
-				GameObject createPoof ;//creates an gameObject to controll the poof sprite
-				createPoof = (GameObject) Instantiate(Poof, new Vector2(theX, theY), Quaternion.identity);//controls the gameObejct above, in here we give it the Vector2 of the firegameObject, so the 
+				Instantiate(Poof, new Vector2(theX, theY), Quaternion.identity);//creates the poof sprite, in here we give it the Vector2 of the firegameObject, so the 
 				//poof is created where the fire was
 				//changes the score
 				((GameManager)gm.GetComponent(typeof(GameManager))).score = ((GameManager)gm.GetComponent(typeof(GameManager))).score + 25;
@@ -194,9 +193,8 @@ public class fire : MonoBehaviour
 			}
 		}
 		Vector2 pos = new Vector2(nX, nY);//gets the resulting vector2, where the new fire is going to be spawned
-		GameObject clone ;//creates an gameObject to instantiate a fire, at the postion given
 		// The clone's own Start records its spawn point in theX and theY.
-		clone = (GameObject) Instantiate(fire1, new Vector2(pos.x, pos.y), Quaternion.identity);//the poisition of the fire is given. 
+		Instantiate(fire1, pos, Quaternion.identity);//the poisition of the fire is given. 
 	}//end of Duplicate
 	
 	public virtual void OnParticleCollision ()

@@ -83,8 +83,7 @@ public class play : MonoBehaviour
 		{
 			rnd1 = Random.Range(6, 10.6f);//value posiive that fixes the x axis
 		}
-		GameObject fire2 ;//creates a gameObejct to instantiate the fire
-		fire2 = (GameObject) Instantiate(this.fire, new Vector2(rnd1, rnd2), Quaternion.identity);//instantiates the fire and puts it on the scene.
+		Instantiate(this.fire, new Vector2(rnd1, rnd2), Quaternion.identity);//instantiates the fire and puts it on the scene.
 	}//end of spawnFire
 	
 

@@ -25,7 +25,6 @@ public class poof : MonoBehaviour
 	public virtual void Start ()
 	{
 		
-		bool dbg = false;//debug flag, not used
 	}//end of Start
 	
 	public virtual void Update ()
