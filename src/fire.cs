@@ -134,17 +134,17 @@ public class fire : MonoBehaviour
 		float nX = 0;//the final x
 		float nY = 0;//the final y
 		// If both coordinates are 0, nothing below changes nX or nY and the clone lands at (0, 0).
-		float deltaY = 0;//the slope of the linear equation to create a direction vector
+		float ratio = 0;//the slope of the linear equation to create a direction vector
 		//the cases that the fire is duplicted at, in any position at a given direction
 		if (Mathf.Abs (theX) >= Mathf.Abs (theY))
 		{
 			if(theX != 0)
 			{
-				deltaY = theY / theX;//calculates the slope of the linear equation to creat the new direction vector
+				ratio = theY / theX;//calculates the slope of the linear equation to creat the new direction vector
 			}
-			if(deltaY < 0)
+			if(ratio < 0)
 			{
-				deltaY *= -1;//absolute value of the slope
+				ratio *= -1;//absolute value of the slope
 			}
 			if(theX > 0)
 			{//control function depending at wich of the postion of the fire so directions and drift of the fire looks realistic.
@@ -156,11 +156,11 @@ public class fire : MonoBehaviour
 			}
 			if(theY > 0)
 			{
-				nY = theY - 4*deltaY;
+				nY = theY - 4*ratio;
 			}
 			if(theY < 0)
 			{
-				nY = theY + 4*deltaY;
+				nY = theY + 4*ratio;
 			}
 		}
 		// The strict > keeps this branch apart from the first one, which already took equal
@@ -169,19 +169,19 @@ public class fire : MonoBehaviour
 		{
 			if(theY != 0)
 			{
-				deltaY = theX / theY;
+				ratio = theX / theY;
 			}
-			if(deltaY < 0)
+			if(ratio < 0)
 			{
-				deltaY *= -1;
+				ratio *= -1;
 			}
 			if(theX > 0)
 			{
-				nX = theX - 4*deltaY;
+				nX = theX - 4*ratio;
 			}
 			if(theX < 0)
 			{
-				nX = theX + 4*deltaY;
+				nX = theX + 4*ratio;
 			}
 			if(theY > 0)
 			{
